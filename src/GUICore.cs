@@ -1,0 +1,20 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty component whose Start and Update do nothing.
+/// </summary>
+public class GUICore : MonoBehaviour
+{
+
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+}

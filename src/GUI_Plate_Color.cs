@@ -1,0 +1,131 @@
+using UnityEngine;
+
+/// <summary>
+/// Display list of available plate colors
+/// </summary>
+public class GUI_Plate_Color : GUI_MENU
+{
+    // Margin
+	private float margin = 0;
+	
+    // Size
+	private float size = 115f;
+	private float top_margin = 30f;
+	
+    /// <summary>
+    /// Initialization
+    /// </summary>
+	private void Start()
+    {
+        
+	}
+	
+    /// <summary>
+    /// Update per frame
+    /// </summary>
+	private void Update()
+    {
+		UpdateScroll();
+	}
+	
+    /// <summary>
+    /// Update gui
+    /// </summary>
+	private void OnGUI()
+    {
+		if (!visible || !Core.EDIT_MODE)  return;
+        
+		drawBackground();
+		drawButtons();
+	}
+	
+	private void drawButtons()
+    {
+		size = Settings.ScaleX( 115 );
+		margin = Settings.ScaleX( 0 );
+		top_margin = Settings.ScaleX( 30 );
+		
+		int countX = 5;
+		int countY = 4;
+		
+		float q = Settings.ScaleX(125);
+		float w = Settings.ScaleX(121);
+		
+		Rect r = getRect();
+		
+		float sx = r.x;
+        float sy = r.y + Settings.ScaleX(120);
+		
+		if (sx > Screen.width || sx < -Screen.width) return;
+		// Content height is four rows of cell height plus the top margin.
+		scrollViewVector = GUI.BeginScrollView (new Rect(r.x, r.y + top_margin, Screen.width, Settings.ScaleX(320)), scrollViewVector, new Rect(0, 0, Screen.width-100, (w+margin)*countY + top_margin ));
+		
+		sx = Settings.ScaleX( 64 );
+		sy = 0;
+        
+		GUI.DrawTexture(new Rect(sx, 0, Settings.ScaleX( 640 ), Settings.ScaleX( 500 )), IconsLibrary.plateTexture2d );
+
+		for (int i=0; i<countY; i++)
+        {
+			for (int j=0; j<countX; j++)
+            {
+				Rect rect = new Rect(sx + (q+margin)*j, margin+sy+(w+margin)*i,q,w);
+				
+				// Indexes run row by row from 0 to 19, matching PLATE_COLOR entries.
+				int plate_type = j+i*countX;
+				
+				// A value above zero marks the colour as locked; clicking it unlocks instead of
+				// selecting.
+				if (Stars_Settings.PLATE_COLOR[plate_type] > 0)
+                {
+					GUI.DrawTexture(rect, Library.lockIcon);
+					
+					if (GUI.Button( rect, "" ))
+                    {
+                        if (!Core.BLOCK)
+                        {
+    						Advertisement.showAdAfterClick();
+    						SoundClass.INSTANCE.playDrop();
+    
+    						Stars_Settings.Unlock( Stars_Settings.PLATE_COLOR, plate_type, "PLATE_COLOR" );
+                        }
+					}
+				}
+				else
+                {
+					// Unlocked colours are also held back by itemBlock and blockPlateColorMenu,
+					// which locked ones ignore.
+					if (GUI.Button( rect, "" ) && !Core.BLOCK && !itemBlock  && !Core.blockPlateColorMenu)
+                    {
+						Advertisement.showAdAfterClick();
+						SoundClass.INSTANCE.playDrop();
+						
+						if (Core.PLATE_COLOR != j+i*countX)
+                        {
+							Core.PLATE_COLOR = j+i*countX;
+							
+							// The texture call takes a 1-based number, so cell 7 shows texture 8;
+							// the analytics label uses the same number.
+							Plate_Core.showPlateTexture( j+i*countX+1, Core.PLATE_TYPE_COLOR );
+                            Plugin.SendEventWithCategory("Edit", "Plate Color", "Set Plate Color: "+(j+i*countX+1) );
+						}
+					}
+				}
+				
+				if (Core.PLATE_COLOR == j+i*countX)
+                {
+					GUI.DrawTexture(rect,  Library.selectedIcon);
+				}
+			}
+		}
+		GUI.EndScrollView (); 
+	}
+	
+    /// <summary>
+    /// Resets position of this gui
+    /// </summary>
+	public void reset()
+    {
+		scrollViewVector = Vector2.zero;
+	}
+}
