@@ -43,9 +43,7 @@ public class AndroidPlugin : MonoBehaviour {
 	/// </summary>
 	public static void screenToGallery(string dir, string imageName){
 		string path = Path.Combine(dir, imageName);
-		// The hh format is a 12-hour clock with no AM/PM, so a morning and an evening capture in
-		// the same minute give the same name.
-		string fileName = "Egg_Screenshot_"+DateTime.Now.ToString("MMddyyyyhhmmss")+".png";
+		string fileName = "Egg_Screenshot_"+DateTime.Now.ToString("MMddyyyyHHmmss")+".png";
 		string pathDes = "/sdcard/EasterEgg3DMaker/"+fileName;
 		
 		LAST_SCREEN_NAME = pathDes;

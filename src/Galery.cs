@@ -378,6 +378,7 @@ public class Galery : MonoBehaviour
 		{
 			ModelCore.showModelFast(Core.getModelTypeId(GetFiles.getModelType(activeImageId)));
 			Plate_Core.changeFastPlateModel(Core.getPlateTypeId(GetFiles.getGalleryPlate(activeImageId)));
+			Plate_Core.changeFastPlateColor(GetFiles.getGalleryPlateColor(activeImageId));
 			ModelCore.showFastZigZag(GetFiles.getGalleryZigColor(activeImageId));
 			
 			donutModel.renderer.material.SetTexture("_DecalTex2", GetFiles.getGalleryImage(activeImageId));

@@ -47,8 +47,8 @@ public class GallerySaveLoad : MonoBehaviour
 	{
 		Texture2D renderTexture = modelObject.renderer.material.GetTexture("_DecalTex2") as Texture2D;
 
-		// The entry name is the current time to the second in 12-hour form.
-		GetFiles.saveImageToGallery(renderTexture, DateTime.Now.ToString("MMddyyyyhhmmss"), Core.GLAZE_COLOR, Core.CAKE_COLOR, Core.getIntPlateTypeId(), Core.PLATE_COLOR+1, Core.ZIG_ZAG_COLOR, Core.getIntModelTypeId(), Core.ACTIVE_MODEL3D_1, Core.ACTIVE_MODEL3D_2);
+		// The entry name is the current time to the second in 24-hour form.
+		GetFiles.saveImageToGallery(renderTexture, DateTime.Now.ToString("MMddyyyyHHmmss"), Core.GLAZE_COLOR, Core.CAKE_COLOR, Core.getIntPlateTypeId(), Core.PLATE_COLOR+1, Core.ZIG_ZAG_COLOR, Core.getIntModelTypeId(), Core.ACTIVE_MODEL3D_1, Core.ACTIVE_MODEL3D_2);
 	}
 	
 }
