@@ -4,10 +4,8 @@ namespace UnityEngine {
 	public static class Time {
 		internal static double now { get { return Player.frame / 60.0; } }
 
-		public static float time { get { return (float)now; } }
 		public static float realtimeSinceStartup { get { return (float)now; } }
 		public static float deltaTime { get { return 1f / 60; } }
-		public static float fixedDeltaTime { get { return 1f / 60; } }
 	}
 
 	public static class Application {
@@ -45,7 +43,6 @@ namespace UnityEngine {
 
 	public static class Debug {
 		public static void Log(object message) { Player.Print("log", message == null ? "Null" : message.ToString()); }
-		public static void LogError(object message) { Player.Print("error", message == null ? "Null" : message.ToString()); }
 	}
 }
 

@@ -62,7 +62,7 @@ namespace UnityEngine {
 			return true;
 		}
 
-		internal static byte Byte(float v) { return (byte)Math.Round(Mathf.Clamp01(v) * 255); }
+		internal static byte Byte(float v) { return (byte)Math.Round(Mathf.Clamp(v, 0, 1) * 255); }
 
 		internal static byte[] Png(byte[] rgba, int width, int height) {
 			using (MemoryStream ms = new MemoryStream()) {
