@@ -1,7 +1,6 @@
 // Gallery 3D: saved creations browsed, deleted and kept across launches; the gallery's options.
 public class GalleryTests
 {
-	const string Back = "drag 200 900 600 900\nwait 0.6\n";
 	// From edit mode to the main menu, then into the gallery.
 	const string OpenGallery = Game.Edit + "tap 50 150\nanswer yes\nwait 1.5\ntap 468 576\nwait 3\n";
 
@@ -10,14 +9,13 @@ public class GalleryTests
 	{
 		return Game.Edit + Game.NextPage + $"tap {148 + 157 * glaze} 790\nwait 1\n" + Game.Pages(3) + $"tap {126 + 125 * plate} 774\nwait 1\n"
 			+ Game.NextPage + $"tap {143 + 157 * frosting} 788\nwait 1\n" + Game.NextPage + $"tap {139 + 160 * topping} 794\nwait 1\n"
-			+ string.Concat(Enumerable.Repeat(Back, 6)) + "tap 384 869\nanswer yes\nwait 0.5\n";
+			+ Game.Pages(6, Game.Back) + Game.Save;
 	}
 
 	// The scene line of an object in the n-th shot of the last run.
 	static string Shot(Game game, int n, string name)
 	{
-		string[] shots = game.Out.Split("scene: camera ");
-		return shots[n + 1].Split('\n').First(l => l.StartsWith("scene: " + name + " "));
+		return game.Shot(n).Split('\n').First(l => l.StartsWith("scene: " + name + " "));
 	}
 
 	static void NextSecond()

@@ -10,10 +10,13 @@ public sealed class Game
 	// Model screen: full model, then the colour screen, then edit mode on the glaze-less first page.
 	public const string Edit = "wait 1\ntap 446 906\nwait 1\ntap 726 906\nwait 1\ntap 726 906\nwait 3\n";
 	public const string NextPage = "drag 600 900 200 900\nwait 0.6\n";
+	public const string Back = "drag 200 900 600 900\nwait 0.6\n";
+	// "Add to Gallery 3D" on page 0, answered yes.
+	public const string Save = "tap 384 869\nanswer yes\nwait 0.5\n";
 
-	public static string Pages(int count)
+	public static string Pages(int count, string swipe = NextPage)
 	{
-		return string.Concat(Enumerable.Repeat(NextPage, count));
+		return string.Concat(Enumerable.Repeat(swipe, count));
 	}
 
 	public string Run(string script, params string[] options)
@@ -30,6 +33,12 @@ public sealed class Game
 		process.WaitForExit();
 		Assert.Equal(0, process.ExitCode);
 		return Out;
+	}
+
+	// The text of the n-th "shot" (from 0): its camera line and object lines.
+	public string Shot(int n)
+	{
+		return Out.Split("scene: camera ")[n + 1];
 	}
 
 	public int Count(string line)

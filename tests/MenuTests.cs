@@ -1,14 +1,13 @@
 // The drawer's pages in edit mode: paging, glaze, cake colour, plate shape, plate colour.
 public class MenuTests
 {
-	const string Back = "drag 200 900 600 900\nwait 0.6\n";
 
 	[Fact]
 	public void DrawerPagesBySwipe()
 	{
 		var game = new Game();
 		// Right at page 0 stays; left to glaze; a short swipe stays (the tap lands on a glaze cell); right to model.
-		game.Run(Game.Edit + Back + Game.NextPage + "drag 400 900 350 900\nwait 0.6\ntap 462 790\nwait 1\n" + Back);
+		game.Run(Game.Edit + Game.Back + Game.NextPage + "drag 400 900 350 900\nwait 0.6\ntap 462 790\nwait 1\n" + Game.Back);
 		Assert.Equal(1, game.Count("analytics: View: Glaze"));
 		Assert.Equal(1, game.Count("analytics: Edit  Glaze  Set Full Color: 3"));
 		Assert.Equal(1, game.Count("analytics: View: Model"));

@@ -3,12 +3,6 @@ public class OverlayTests
 {
 	const string Music = "audio: play Audio/rezoner-anitroubles-animinimals";
 	const string Paint = "drag 350 420 420 420\nwait 0.2\n";
-	const string Save = "tap 384 869\nanswer yes\nwait 0.5\n";
-
-	static string Back(int pages)
-	{
-		return string.Concat(Enumerable.Repeat("drag 200 900 600 900\nwait 0.6\n", pages));
-	}
 
 	static uint Pixel(Game game, string file, int x, int y)
 	{
@@ -50,7 +44,7 @@ public class OverlayTests
 	public void EditOverlayClearsAndLeavesForMainMenu()
 	{
 		var game = new Game();
-		game.Run(Game.Edit + Game.Pages(8) + Paint + "tap 718 150\nanswer yes\nwait 0.2\n" + Back(8) + Save
+		game.Run(Game.Edit + Game.Pages(8) + Paint + "tap 718 150\nanswer yes\nwait 0.2\n" + Game.Pages(8, Game.Back) + Game.Save
 			+ "tap 50 150\nanswer no\nwait 1.5\nshot a.png\ntap 50 150\nanswer yes\nwait 1.5\nshot b.png\ntap 468 576\nwait 1\n");
 		Assert.Equal(1, game.Count("dialog: Clear all decorations | Are you sure you want to clear all decorations? | Clear | Cancel"));
 		Assert.Equal(new HashSet<uint> { 0 }, Saved(game));
@@ -66,7 +60,7 @@ public class OverlayTests
 	public void AddToGallery3DAsksThenSavesWithToast()
 	{
 		var game = new Game();
-		game.Run(Game.Edit + "tap 384 869\nanswer no\nwait 0.2\nshot a.png\n" + Save + "shot b.png\n");
+		game.Run(Game.Edit + "tap 384 869\nanswer no\nwait 0.2\nshot a.png\n" + Game.Save + "shot b.png\n");
 		Assert.Equal(2, game.Count("dialog: Add to Gallery 3D | Would you like to add your cake to the gallery? | Add | Cancel"));
 		Assert.Equal(Game.Art("GUI/gallery3DButtonTexture"), Pixel(game, "a.png", 384, 869));
 		Assert.Equal(1, game.Count("toast: Your cake has been added to the Gallery 3D"));
@@ -107,7 +101,7 @@ public class OverlayTests
 	public void CameraGoesToModelAndTurnsUnlessPainting()
 	{
 		var game = new Game();
-		game.Run("shot a.png\n" + Game.Edit + "shot b.png\ndrag 300 400 500 400\nshot c.png\n" + Game.Pages(8) + Paint + "shot d.png\n" + Back(8) + Save);
+		game.Run("shot a.png\n" + Game.Edit + "shot b.png\ndrag 300 400 500 400\nshot c.png\n" + Game.Pages(8) + Paint + "shot d.png\n" + Game.Pages(8, Game.Back) + Game.Save);
 		var cameras = game.Out.Split('\n').Where(l => l.StartsWith("scene: camera ")).ToList();
 		Assert.Equal("scene: camera position=(0.00, 2.50, -7.00) rotation=(15.00, 0.00, 0.00)", cameras[0]);
 		Assert.Equal("scene: camera position=(0.00, 3.42, -4.31) rotation=(38.43, 0.00, 0.00)", cameras[1]);

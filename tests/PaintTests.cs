@@ -3,8 +3,6 @@ using StbImageSharp;
 // Job 11: brushes and painting into the decal texture, saved with "add to Gallery 3D".
 public class PaintTests
 {
-	const string Back = "drag 200 900 600 900\nwait 0.6\n";
-	const string Save = "tap 384 869\nanswer yes\nwait 0.5\n";
 
 	static ImageResult Saved(Game game)
 	{
@@ -38,7 +36,7 @@ public class PaintTests
 		// Edit mode on the default tire with nothing changed: only the painting makes the save button show.
 		// Page 8: basic brush 1, a horizontal stroke; page 9: fine brush 2, a vertical stroke below it.
 		game.Run("wait 1\ntap 726 906\nwait 1\ntap 726 906\nwait 3\n" + Game.Pages(8) + "tap 235 784\nwait 0.5\ndrag 300 400 460 400\n"
-			+ Game.NextPage + "tap 335 784\nwait 0.5\ndrag 420 440 420 560\n" + string.Concat(Enumerable.Repeat(Back, 9)) + Save);
+			+ Game.NextPage + "tap 335 784\nwait 0.5\ndrag 420 440 420 560\n" + Game.Pages(9, Game.Back) + Game.Save);
 		Assert.Equal(1, game.Count("analytics: Edit  Basic  Get Basic: 1"));
 		Assert.Equal(1, game.Count("analytics: Edit  Fine  Get Fine: 2"));
 		Assert.Equal(1, game.Count("toast: Your cake has been added to the Gallery 3D"));
@@ -67,8 +65,8 @@ public class PaintTests
 		var game = new Game();
 		// A stroke on page 8, back to page 0, "Clear all decorations" (yes), then a drag on the donut on
 		// page 0 (not a brush page: it turns the camera), then add to Gallery 3D.
-		game.Run(Game.Edit + Game.Pages(8) + "drag 300 400 460 400\n" + string.Concat(Enumerable.Repeat(Back, 8))
-			+ "tap 718 150\nanswer yes\nwait 0.5\ndrag 300 400 460 400\nwait 0.5\n" + Save);
+		game.Run(Game.Edit + Game.Pages(8) + "drag 300 400 460 400\n" + Game.Pages(8, Game.Back)
+			+ "tap 718 150\nanswer yes\nwait 0.5\ndrag 300 400 460 400\nwait 0.5\n" + Game.Save);
 		Assert.Equal(1, game.Count("dialog: Clear all decorations | Are you sure you want to clear all decorations? | Clear | Cancel"));
 		Assert.Equal(1, game.Count("toast: Your cake has been added to the Gallery 3D"));
 		Assert.Equal(0, Painted(Saved(game)));

@@ -121,7 +121,7 @@ namespace UnityEngine {
 
 		internal static void Error(Exception e) {
 			if (e is TargetInvocationException && e.InnerException != null) e = e.InnerException;
-			Print("error", e.GetType().Name + ": " + e.Message);
+			Print("error", e.GetType().Name + ": " + e.Message.Split('\n')[0].Trim());
 		}
 
 		// One coroutine step; false when it has ended.
