@@ -12,7 +12,6 @@ namespace UnityEngine {
 				if ((object)_material == null) _material = new Material();
 				return _material;
 			}
-			set { _material = value; }
 		}
 
 		// World box of the mesh bounds, scaled and moved by the transform; rotation is ignored.
