@@ -85,6 +85,8 @@ public class GUI_StartScreen : MonoBehaviour {
 		ColorScreen.selectedCakeTexture = 0;
 		ColorScreen.changeTextureFast(0);
 		ColorScreen.selectCakeTextureFast(0);
+		Library.getGlazeIcon(Core.TIRE_TYPE, 0);
+		Library.getGlazeIcon(Core.FULL_TYPE, 0);
 		Plate_Core.changeFastPlateModel(Core.ACTIVE_PLATE_MODEL_TYPE);
 		Plate_Core.changeFastPlateColor(Core.PLATE_COLOR + 1);
 		Models3D.show_model(0, 0);

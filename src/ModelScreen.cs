@@ -20,7 +20,9 @@ public class ModelScreen : MonoBehaviour {
 	}
 
 	public static void selectModel(int id){
-		ModelCore.showModel(Core.getModelTypeId(id), false);
+		if(Core.ACTIVE_MODEL_TYPE != Core.getModelTypeId(id)){
+			ModelCore.showModel(Core.getModelTypeId(id), false);
+		}
 	}
 
 	public static void showColorScreen(){

@@ -39,6 +39,9 @@ public class MenuTests
 		game.Run(Game.Edit + Game.Pages(3) + "tap 300 860\nwait 1\ntap 457 860\nwait 1\ntap 614 860\nwait 1\nshot a.png\n");
 		Assert.Equal(3, game.Count("audio: play Audio/click"));
 		Assert.DoesNotContain("Edit  Plate  Set", game.Out);
+		Assert.DoesNotContain("Unlock PLATE_TYPE", game.Out);
+		Assert.DoesNotContain("dialog: ", game.Out);
+		Assert.Equal("50", game.Pref("STARS"));
 		Assert.Contains(" mesh=plate_spinned ", game.Scene("plate"));
 		Assert.Contains("_MainTex=Plates/shadow_1", game.Scene("plateShadow"));
 	}

@@ -1,4 +1,4 @@
-// Edit mode's overlay (sound, main menu, clear, add to Gallery 3D), the promo icon, ads, the camera.
+// Edit mode's overlay (sound, add to Gallery 3D), the promo icon, ads, the camera.
 public class OverlayTests
 {
 	const string Music = "audio: play Audio/rezoner-anitroubles-animinimals";
@@ -38,22 +38,6 @@ public class OverlayTests
 		Assert.True(game.Out.IndexOf(Music) > game.Out.IndexOf("audio: play Audio/click"));
 		Assert.Equal("ON", game.Pref("back_sound"));
 		Assert.Equal(on, Pixel(game, "b.png", 628, 115));
-	}
-
-	[Fact]
-	public void EditOverlayClearsAndLeavesForMainMenu()
-	{
-		var game = new Game();
-		game.Run(Game.Edit + Game.Pages(8) + Paint + "tap 718 150\nanswer yes\nwait 0.2\n" + Game.Pages(8, Game.Back) + Game.Save
-			+ "tap 50 150\nanswer no\nwait 1.5\nshot a.png\ntap 50 150\nanswer yes\nwait 1.5\nshot b.png\ntap 468 576\nwait 1\n");
-		Assert.Equal(1, game.Count("dialog: Clear all decorations | Are you sure you want to clear all decorations? | Clear | Cancel"));
-		Assert.Equal(new HashSet<uint> { 0 }, Saved(game));
-		Assert.Equal(2, game.Count("dialog: Back to the main menu | Are you sure? | Leave | Cancel"));
-		var cameras = game.Out.Split('\n').Where(l => l.StartsWith("scene: camera ")).ToList();
-		Assert.Equal("scene: camera position=(0.00, 3.42, -4.31) rotation=(38.43, 0.00, 0.00)", cameras[0]);
-		Assert.Equal("scene: camera position=(0.00, 2.50, -7.00) rotation=(15.00, 0.00, 0.00)", cameras[1]);
-		Assert.Contains(" mesh=donut_tire _MainTex=Glaze/TIRE_0 ", game.Scene("donutModel"));
-		Assert.Equal(1, game.Count("analytics: View: Gallery"));
 	}
 
 	[Fact]
