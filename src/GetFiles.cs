@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using UnityEngine;
 
 /// <summary>
@@ -53,12 +52,29 @@ public class GetFiles
 			return;
 		}
 
-		IEnumerable<FileInfo> files = new DirectoryInfo(folder).GetFiles("*.txt").OrderBy(f => f.LastWriteTimeUtc).ThenBy(f => f.Name, StringComparer.Ordinal);
+		FileInfo[] files = new DirectoryInfo(folder).GetFiles("*.txt");
+		Array.Sort(files, compareFiles);
 		foreach (FileInfo file in files)
 		{
 			names.Add(Path.GetFileNameWithoutExtension(file.Name));
-			values.Add(File.ReadAllText(file.FullName).Split(' ').Select(int.Parse).ToArray());
+			string[] parts = File.ReadAllText(file.FullName).Split(' ');
+			int[] numbers = new int[parts.Length];
+			for (int i = 0; i < parts.Length; i++)
+			{
+				numbers[i] = int.Parse(parts[i]);
+			}
+			values.Add(numbers);
 		}
+	}
+
+	private static int compareFiles(FileInfo a, FileInfo b)
+	{
+		int byTime = a.LastWriteTimeUtc.CompareTo(b.LastWriteTimeUtc);
+		if (byTime != 0)
+		{
+			return byTime;
+		}
+		return string.CompareOrdinal(a.Name, b.Name);
 	}
 
 	public static Texture2D getGalleryImage(int id)

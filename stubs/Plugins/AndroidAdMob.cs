@@ -1,11 +1,12 @@
 // Stand-in for the AdMob part of the Android Native plugin: a banner with a height, and an
-// interstitial that loads at once; everything is printed (source "ad").
+// interstitial that loads at once; everything is printed (source "ad"). It also holds the empty
+// GoogleAds namespace that the game's files import.
 using UnityEngine;
 using UnionAssets.FLE;
 
-public enum GADBannerSize { SMART_BANNER, BANNER }
+public enum GADBannerSize { SMART_BANNER }
 
-public enum GADInAppResolution { RESOLUTION_SUCCESS, RESOLUTION_FAILURE }
+public enum GADInAppResolution { RESOLUTION_SUCCESS }
 
 public class GoogleMobileAdBanner {
 	public int height;

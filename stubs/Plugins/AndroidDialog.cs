@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnionAssets.FLE;
 
-public enum AndroidDialogResult { POSITIVE, NEGATIVE, CLOSED }
+public enum AndroidDialogResult { POSITIVE, NEGATIVE }
 
 public class AndroidDialog : EventDispatcher {
 	private static List<AndroidDialog> open = new List<AndroidDialog>();

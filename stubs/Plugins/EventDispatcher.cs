@@ -9,10 +9,8 @@ namespace UnionAssets.FLE {
 	public class CEvent {
 		public object dispatcher;
 		public object data;
-		public string name;
 
-		public CEvent(string name, object data, object dispatcher) {
-			this.name = name;
+		public CEvent(object data, object dispatcher) {
 			this.data = data;
 			this.dispatcher = dispatcher;
 		}
@@ -23,7 +21,6 @@ namespace UnionAssets.FLE {
 
 		public void addEventListener(string name, EventHandlerFunction listener) { Add(name, listener); }
 		public void addEventListener(string name, DataEventHandlerFunction listener) { Add(name, listener); }
-		public void removeEventListener(string name, EventHandlerFunction listener) { Remove(name, listener); }
 		public void removeEventListener(string name, DataEventHandlerFunction listener) { Remove(name, listener); }
 
 		private void Add(string name, Delegate listener) {
@@ -40,7 +37,7 @@ namespace UnionAssets.FLE {
 		public void dispatch(string name, object data = null) {
 			if (!listeners.ContainsKey(name))
 				return;
-			CEvent e = new CEvent(name, data, this);
+			CEvent e = new CEvent(data, this);
 			foreach (Delegate listener in listeners[name].ToArray()) {
 				if (listener is EventHandlerFunction)
 					((EventHandlerFunction)listener)();

@@ -17,11 +17,8 @@ public class iTween : MonoBehaviour {
 	private Vector3 from, to, end;
 	private float fromValue, toValue;
 
-	public static Hashtable Hash(params object[] args) {
-		Hashtable hash = new Hashtable(StringComparer.OrdinalIgnoreCase);
-		for (int i = 0; i + 1 < args.Length; i += 2)
-			hash[args[i]] = args[i + 1];
-		return hash;
+	public static Hashtable Hash() {
+		return new Hashtable(StringComparer.OrdinalIgnoreCase);
 	}
 
 	public static void MoveTo(GameObject target, Hashtable args) { Launch(target, args, Kind.Move); }

@@ -8,7 +8,7 @@ namespace UnityEngine {
 		string _name;
 		internal bool destroyed;
 
-		public virtual string name { get { return _name; } set { _name = value; } }
+		public string name { get { return _name; } set { _name = value; } }
 
 		static bool IsNull(Object o) { return (object)o == null || o.destroyed; }
 
@@ -95,13 +95,8 @@ namespace UnityEngine {
 
 		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
-		public Renderer renderer { get { return gameObject.renderer; } }
-		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 
-		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
 		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
-		public void SendMessage(string methodName) { gameObject.SendMessage(methodName); }
-		public void SendMessage(string methodName, object value) { gameObject.SendMessage(methodName, value); }
 	}
 
 	public class MonoBehaviour : Component {

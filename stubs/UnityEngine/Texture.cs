@@ -20,10 +20,6 @@ namespace UnityEngine {
 			pixels = new Color[width * height];
 		}
 
-		public Color GetPixel(int x, int y) {
-			return pixels[Mathf.Clamp(y, 0, height - 1) * width + Mathf.Clamp(x, 0, width - 1)];
-		}
-
 		public void SetPixel(int x, int y, Color color) {
 			if (x >= 0 && y >= 0 && x < width && y < height) pixels[y * width + x] = color;
 		}
