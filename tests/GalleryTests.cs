@@ -74,8 +74,8 @@ public class GalleryTests
 	{
 		var game = new Game();
 		game.Run(OpenGallery + "tap 50 150\nwait 0.2\nshot a.png\ntap 50 330\nwait 0.2\nshot b.png\ntap 50 330\nwait 0.2\ntap 50 240\nwait 1.5\ntap 468 576\nwait 1\n");
-		Assert.Equal(Game.Art("GUI/soundOnButtonTexture"), Game.Pixel(Game.Image(Path.Combine(game.Data, "a.png")), 50, 330));
-		Assert.Equal(Game.Art("GUI/soundOffButtonTexture"), Game.Pixel(Game.Image(Path.Combine(game.Data, "b.png")), 50, 330));
+		Assert.Equal(Game.Art("GUI/soundOnButtonTexture"), game.Pixel("a.png", 50, 330));
+		Assert.Equal(Game.Art("GUI/soundOffButtonTexture"), game.Pixel("b.png", 50, 330));
 		Assert.Equal(1, game.Count("audio: pause Audio/rezoner-anitroubles-animinimals"));
 		Assert.Equal(2, game.Count("audio: play Audio/rezoner-anitroubles-animinimals"));
 		Assert.Equal("ON", game.Pref("back_sound"));

@@ -79,6 +79,12 @@ public sealed class Game
 		return (uint)(d[i] << 24 | d[i + 1] << 16 | d[i + 2] << 8 | d[i + 3]);
 	}
 
+	// The RGBA of a pixel of a shot saved in the data folder.
+	public uint Pixel(string file, int x, int y)
+	{
+		return Pixel(Image(Path.Combine(Data, file)), x, y);
+	}
+
 	// The colour of a one-colour placeholder from Resources.
 	public static uint Art(string path)
 	{

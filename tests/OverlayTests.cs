@@ -4,11 +4,6 @@ public class OverlayTests
 	const string Music = "audio: play Audio/rezoner-anitroubles-animinimals";
 	const string Paint = "drag 350 420 420 420\nwait 0.2\n";
 
-	static uint Pixel(Game game, string file, int x, int y)
-	{
-		return Game.Pixel(Game.Image(Path.Combine(game.Data, file)), x, y);
-	}
-
 	// The colours of the one picture saved in Gallery 3D.
 	static HashSet<uint> Saved(Game game)
 	{
@@ -29,15 +24,15 @@ public class OverlayTests
 		Assert.Equal(1, game.Count(Music));
 		Assert.Equal(1, game.Count("audio: pause Audio/rezoner-anitroubles-animinimals"));
 		Assert.Equal("OFF", game.Pref("back_sound"));
-		Assert.Equal(on, Pixel(game, "a.png", 628, 115));
-		Assert.Equal(off, Pixel(game, "b.png", 628, 115));
+		Assert.Equal(on, game.Pixel("a.png", 628, 115));
+		Assert.Equal(off, game.Pixel("b.png", 628, 115));
 
 		game.Run(toggle);
-		Assert.Equal(off, Pixel(game, "a.png", 628, 115));
+		Assert.Equal(off, game.Pixel("a.png", 628, 115));
 		Assert.Equal(1, game.Count(Music));
 		Assert.True(game.Out.IndexOf(Music) > game.Out.IndexOf("audio: play Audio/click"));
 		Assert.Equal("ON", game.Pref("back_sound"));
-		Assert.Equal(on, Pixel(game, "b.png", 628, 115));
+		Assert.Equal(on, game.Pixel("b.png", 628, 115));
 	}
 
 	[Fact]
@@ -46,10 +41,10 @@ public class OverlayTests
 		var game = new Game();
 		game.Run(Game.Edit + "tap 384 869\nanswer no\nwait 0.2\nshot a.png\n" + Game.Save + "shot b.png\n");
 		Assert.Equal(2, game.Count("dialog: Add to Gallery 3D | Would you like to add your cake to the gallery? | Add | Cancel"));
-		Assert.Equal(Game.Art("GUI/gallery3DButtonTexture"), Pixel(game, "a.png", 384, 869));
+		Assert.Equal(Game.Art("GUI/gallery3DButtonTexture"), game.Pixel("a.png", 384, 869));
 		Assert.Equal(1, game.Count("toast: Your cake has been added to the Gallery 3D"));
 		Assert.Equal(1, game.Count("analytics: Edit  Share  Press Save \"Add To Gallery 3D\""));
-		Assert.Equal(Game.Art("GUI/gallery3DinactiveButtonTexture"), Pixel(game, "b.png", 384, 869));
+		Assert.Equal(Game.Art("GUI/gallery3DinactiveButtonTexture"), game.Pixel("b.png", 384, 869));
 		string text = Directory.GetFiles(Path.Combine(game.Data, "Gallery3D"), "*.txt").Single();
 		Assert.Equal("0 0 2 1 0 2 0 0", File.ReadAllText(text));
 		Assert.Equal(new HashSet<uint> { 0 }, Saved(game));
@@ -62,7 +57,7 @@ public class OverlayTests
 		game.Run("wait 3\nshot a.png\ntap 92 786\n");
 		string[] icons = { "cookie", "burgerIco", "donut", "pancake" };
 		string[] links = { "com.seltelio.cookie", "com.dordavik.superburgergame", "com.seltelio.donut", "com.seltelio.pancake" };
-		uint shown = Pixel(game, "a.png", 92, 786);
+		uint shown = game.Pixel("a.png", 92, 786);
 		int i = Array.FindIndex(icons, icon => Game.Art("PromoIcons/" + icon) == shown);
 		Assert.True(i >= 0);
 		Assert.Equal(1, game.Count("url: market://details?id=" + links[i]));

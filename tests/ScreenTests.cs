@@ -100,8 +100,8 @@ public class ScreenTests
 			Assert.Contains(" _MainTex=Zigzag/0", shot);
 			Assert.DoesNotContain("topping", shot);
 		}
-		Assert.Equal(Game.Art("GlazeIcon/FULL_0"), Game.Pixel(Game.Image(Path.Combine(game.Data, "e.png")), 170, 760));
-		Assert.Equal(Game.Art("GlazeIcon/TIRE_0"), Game.Pixel(Game.Image(Path.Combine(game.Data, "e.png")), 600, 760));
+		Assert.Equal(Game.Art("GlazeIcon/FULL_0"), game.Pixel("e.png", 170, 760));
+		Assert.Equal(Game.Art("GlazeIcon/TIRE_0"), game.Pixel("e.png", 600, 760));
 		// The new cake has nothing changed: "add to Gallery 3D" is not offered.
 		Assert.Equal(1, game.Count("dialog: Add to Gallery 3D | Would you like to add your cake to the gallery? | Add | Cancel"));
 	}
