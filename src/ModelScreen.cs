@@ -20,8 +20,9 @@ public class ModelScreen : MonoBehaviour {
 	}
 
 	public static void selectModel(int id){
-		if(Core.ACTIVE_MODEL_TYPE != Core.getModelTypeId(id)){
-			ModelCore.showModel(Core.getModelTypeId(id), false);
+		string type = Core.getModelTypeId(id);
+		if(Core.ACTIVE_MODEL_TYPE != type){
+			ModelCore.showModel(type, false);
 		}
 	}
 
