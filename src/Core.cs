@@ -90,8 +90,8 @@ public class Core : MonoBehaviour
 
 		RETINA_TEST();
 
-		// menuIconSize is scaled in place, so it is scaled again each time a Core's Start runs.
-		Core.menuIconSize = Settings.ScaleX(Core.menuIconSize);
+		// The 80 px icon size is scaled afresh, so a second Start does not scale it again.
+		Core.menuIconSize = Settings.ScaleX(80);
 
 
 		Stars_Settings.RestoreStars();

@@ -99,7 +99,7 @@ public class GUI_Drawer : MonoBehaviour
         // Starting from the current y lets an interrupted slide continue without a jump.
         args.Add("from", drawerRect.y);
         args.Add("to", Screen.height - ty);
-        args.Add("time", Core.CHANGE_SPEED);
+        args.Add("time", time);
         if (delay > 0)
         {
             args.Add("delay", delay);

@@ -316,12 +316,14 @@ public class GUI_Drawer_Menu : MonoBehaviour
         {
             case 0: Plugin.SendView("Model"); break;
             case 1: Plugin.SendView("Glaze"); break;
-            case 2: Plugin.SendView("Plate"); break;
-            case 3: Plugin.SendView("Plate Color"); break;
-            case 4: Plugin.SendView("Frostings"); break;
-            case 5: Plugin.SendView("Basic"); break;
-            case 6: Plugin.SendView("Fine"); break;
-            case 7: Plugin.SendView("Share"); break;
+            case 2: Plugin.SendView("Cake Color"); break;
+            case 3: Plugin.SendView("Plate"); break;
+            case 4: Plugin.SendView("Plate Color"); break;
+            case 5: Plugin.SendView("Frostings"); break;
+            case 6: Plugin.SendView("Models 3D 1"); break;
+            case 7: Plugin.SendView("Models 3D 2"); break;
+            case 8: Plugin.SendView("Basic"); break;
+            case 9: Plugin.SendView("Fine"); break;
             default: Plugin.SendView("Plate Color");break;
         }
 

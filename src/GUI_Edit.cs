@@ -80,7 +80,7 @@ public class GUI_Edit : MonoBehaviour {
 			GUI.DrawTexture(getMenuRect(2), Library.getButtonTexture());
 			if(GUI.Button(getMenuRect(2), "")){
 				if(Application.platform == RuntimePlatform.IPhonePlayer){
-						Plugin.ShowConfirmAlert("Clear all decorations", "Are you sure you want to clear all decorations?", "Cancel", "Clear", gameObject.name,"cancelPress",gameObject.name,"resetTexture");
+						Plugin.ShowConfirmAlert("Clear all decorations", "Are you sure you want to clear all decorations?", "Cancel", "Clear", gameObject.name,"cancelPress",gameObject.name,"resetTextureFast");
 				} else {
 					AndroidDialog dialog = AndroidDialog.Create(gameObject.name, "resetTexture", "Clear all decorations", "Are you sure you want to clear all decorations?", "Clear", "Cancel");
 			    	dialog.addEventListener("complete", new DataEventHandlerFunction(resetTexture));
@@ -119,8 +119,18 @@ public class GUI_Edit : MonoBehaviour {
 		}
 	}
 	
+	/// <summary>
+	/// iOS "Clear" callback, found by name.
+	/// </summary>
 	public void resetTextureFast(){
 		ColorPixer.resetTexture();
+	}
+	
+	/// <summary>
+	/// iOS "Leave" callback, found by name.
+	/// </summary>
+	public void backToStartMenu(){
+		GUI_StartScreen.backToStartMenu();
 	}
 	
 	/// <summary>

@@ -33,7 +33,7 @@ public class GUI_Model : GUI_MENU
 		if(rect.x > Screen.width || rect.x < -Screen.width) return;
 		
 		// The preview is drawn sizeCorect larger than the button and centred on it.
-		GUI.DrawTexture(new Rect(rect.x + Screen.width/2 - size - sizeCorect/2f - margin , rect.y + top_margin - sizeCorect/2f, size + sizeCorect, size + sizeCorect), Library.fullGlazeIcon);
+		GUI.DrawTexture(new Rect(rect.x + Screen.width/2 - size - sizeCorect/2f - margin , rect.y + top_margin - sizeCorect/2f, size + sizeCorect, size + sizeCorect), Library.tireGlazeIcon);
 		
 		if(Core.ACTIVE_MODEL_TYPE == Core.TIRE_TYPE){
 			GUI.DrawTexture(new Rect(rect.x + Screen.width/2 - size - margin , rect.y + top_margin, size, size), Library.selectedIcon);
@@ -57,7 +57,7 @@ public class GUI_Model : GUI_MENU
 			
 		}
 		
-		GUI.DrawTexture(new Rect(rect.x + Screen.width/2 - sizeCorect/2f + margin, rect.y + top_margin - sizeCorect/2f, size + sizeCorect, size + sizeCorect), Library.tireGlazeIcon);
+		GUI.DrawTexture(new Rect(rect.x + Screen.width/2 - sizeCorect/2f + margin, rect.y + top_margin - sizeCorect/2f, size + sizeCorect, size + sizeCorect), Library.fullGlazeIcon);
 		if(Core.ACTIVE_MODEL_TYPE == Core.FULL_TYPE){
 			GUI.DrawTexture(new Rect(rect.x + Screen.width/2 + margin, rect.y + top_margin, size, size), Library.selectedIcon);
 		}

@@ -339,6 +339,8 @@ public class Galery : MonoBehaviour
 			}
 			else
 			{
+				available = false;
+				
 				// Store Gallery Root
 				rootPosition = new Vector3(rootModel.transform.position.x, rootModel.transform.position.y, rootModel.transform.position.z);
 				

@@ -46,7 +46,7 @@ public class PlateScreen : MonoBehaviour {
 	}
 
 	public void showPlate(){
-		plateObject.renderer.enabled=false;
+		plateObject.renderer.enabled=true;
 		Hashtable args = iTween.Hash();
 		args.Add("x",1);
 		args.Add("y",1);

@@ -17,7 +17,7 @@ public class PromoIcon : MonoBehaviour {
 	void Start () {
         INSTANCE = this;
         px = (-Settings.ScaleX(144));
-        ACTIVE_ID = Random.Range(0, 3);
+        ACTIVE_ID = Random.Range(0, images.Length);
         activeTexture = Resources.Load(images[ACTIVE_ID]) as Texture2D;
         ShowDelay();
 	}

@@ -27,7 +27,7 @@ public class XScaleModifayer : MonoBehaviour
         Rect bounds = PreviewScreenUtil.getObjectBounds(gameObject);
         float newsize = (Screen.width / 100f) * XMaxSize;
 
-        if (bounds.width < newsize && scaleDownOnly)
+        if (bounds.width <= 0 || (bounds.width < newsize && scaleDownOnly))
         {
             return;
         }

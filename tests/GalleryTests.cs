@@ -38,7 +38,7 @@ public class GalleryTests
 		string[] names = Directory.GetFiles(folder, "*.txt").OrderBy(File.GetLastWriteTimeUtc).Select(Path.GetFileNameWithoutExtension).ToArray();
 		Assert.Equal(2, names.Length);
 
-		game.Run(OpenGallery + "shot a.png\ntap 708 904\nwait 1.5\nshot b.png\ntap 60 904\nwait 1.5\nshot c.png\ntap 384 890\nanswer yes\nwait 1.5\nshot d.png\n");
+		game.Run(OpenGallery + "shot a.png\ntap 708 904\nwait 1.5\nshot b.png\ntap 60 904\nwait 1.5\nshot c.png\ntap 384 890\nanswer yes\nwait 0.5\ntap 384 890\nanswer yes\nwait 1.5\nshot d.png\n");
 		Assert.Equal(1, game.Count("analytics: View: Gallery"));
 		foreach (int n in new[] { 0, 2 })
 		{
@@ -52,8 +52,8 @@ public class GalleryTests
 		Assert.Contains(" _MainTex=Plates/color_5 ", Shot(game, 1, "plate"));
 		Assert.StartsWith("scene: topping1_2 ", Shot(game, 1, "topping1_2"));
 		Assert.DoesNotContain("topping1_1 ", game.Out.Split("scene: camera ")[2]);
-		// The first is deleted: the second is shown with its own plate colour.
-		Assert.Equal(1, game.Count("dialog: Delete from Gallery 3D | Are you sure you want to delete your cake from the gallery? | Delete | Cancel"));
+		// The first is deleted (a second delete while it slides back deletes nothing): the second is shown with its own plate colour.
+		Assert.Equal(2, game.Count("dialog: Delete from Gallery 3D | Are you sure you want to delete your cake from the gallery? | Delete | Cancel"));
 		Assert.Contains(" _MainTex=Glaze/FULL_2 _InsideTex=Cake/FULL_0 _DecalTex=CLEAR _DecalTex2=" + names[1], Shot(game, 3, "donutModel"));
 		Assert.Contains(" _MainTex=Plates/color_5 ", Shot(game, 3, "plate"));
 		Assert.Equal(new[] { names[1] + ".png", names[1] + ".txt" }, Directory.GetFiles(folder).Select(Path.GetFileName).Order());

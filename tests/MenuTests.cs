@@ -1,4 +1,4 @@
-// The drawer's pages in edit mode: paging, glaze, cake colour, plate shape, plate colour.
+// The drawer's pages in edit mode: paging, glaze, cake colour, plate shape, plate colour; the older plate screen.
 public class MenuTests
 {
 
@@ -53,5 +53,14 @@ public class MenuTests
 		game.Run(Game.Edit + Game.Pages(4) + "tap 501 774\nwait 1\nshot a.png\n");
 		Assert.Equal(1, game.Count("analytics: Edit  Plate Color  Set Plate Color: 4"));
 		Assert.Contains(" _MainTex=Plates/color_4 ", game.Scene("plate"));
+	}
+
+	[Fact]
+	public void OlderPlateScreenShowsThePlate()
+	{
+		var game = new Game();
+		// Reached only as a native plugin's message: the plate screen scales the model up with its plate.
+		game.Run("wait 1\nmessage PlateScreen showScreen\nwait 1\nshot a.png\n");
+		Assert.Contains("scene: plate ", game.Shot(0));
 	}
 }

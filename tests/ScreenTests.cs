@@ -80,7 +80,7 @@ public class ScreenTests
 			+ Game.Pages(6, Game.Back) + Game.Save + Game.NextPage + "tap 462 790\nwait 1\ntap 50 150\nanswer no\nwait 0.5\nshot a.png\n"
 			+ "tap 50 150\nanswer yes\nwait 1\nshot b.png\n"
 			// Gallery: the saved cake; options, main menu; new cake, the tire it already is, then on to edit
-			// mode with nothing to save and the glaze previews back to glaze 0.
+			// mode with nothing to save and the glaze previews back to glaze 0, each behind its own shape's button.
 			+ "tap 468 576\nwait 3\nshot c.png\ntap 50 150\nwait 0.5\ntap 50 240\nwait 1\nshot d.png\n"
 			+ "tap 300 576\nwait 1\ntap 322 906\nwait 1\ntap 726 906\nwait 1\ntap 726 906\nwait 3\ntap 384 869\nwait 0.5\nshot e.png\n";
 		game.Run(script);
@@ -100,8 +100,8 @@ public class ScreenTests
 			Assert.Contains(" _MainTex=Zigzag/0", shot);
 			Assert.DoesNotContain("topping", shot);
 		}
-		Assert.Equal(Game.Art("GlazeIcon/FULL_0"), game.Pixel("e.png", 170, 760));
-		Assert.Equal(Game.Art("GlazeIcon/TIRE_0"), game.Pixel("e.png", 600, 760));
+		Assert.Equal(Game.Art("GlazeIcon/TIRE_0"), game.Pixel("e.png", 170, 760));
+		Assert.Equal(Game.Art("GlazeIcon/FULL_0"), game.Pixel("e.png", 600, 760));
 		// The new cake has nothing changed: "add to Gallery 3D" is not offered.
 		Assert.Equal(1, game.Count("dialog: Add to Gallery 3D | Would you like to add your cake to the gallery? | Add | Cancel"));
 	}
