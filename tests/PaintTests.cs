@@ -1,6 +1,6 @@
 using StbImageSharp;
 
-// Job 11: brushes and painting into the decal texture, saved with "add to Gallery 3D".
+// Brushes and painting into the decal texture, saved with "add to Gallery 3D".
 public class PaintTests
 {
 

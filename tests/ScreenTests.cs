@@ -1,4 +1,4 @@
-// Jobs 2, 4, 9, 10 and 16: the screens before edit mode, the model pages, the main menu.
+// The screens before edit mode, the model pages, the main menu.
 public class ScreenTests
 {
 	const string EditCamera = "position=(0.00, 3.42, -4.31) rotation=(38.43, 0.00, 0.00)";

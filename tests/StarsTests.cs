@@ -1,4 +1,4 @@
-// Jobs 12 and 13: unlocking with stars, and the timed star bonus.
+// Unlocking with stars, and the timed star bonus.
 public class StarsTests
 {
 	// Glaze page (page 1), cell c of 8, 4 a row. Prices { 0, 0, 0, 0, 20, 20, 30, 30 }.
