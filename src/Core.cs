@@ -282,11 +282,9 @@ public class Core : MonoBehaviour
 
 	public static void RETINA_TEST()
 	{
-		float v = 200;
-
 		// Screen.dpi is 0 when the platform cannot report it, so such devices keep a multiplier of
 		// 1. Above 200 dpi the quality level drops to 0.
-		if (Screen.dpi > v)
+		if (Screen.dpi > 200)
 		{
 			retinaMultiplier = 2;
 			retinaScale = 1;

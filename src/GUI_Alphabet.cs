@@ -106,7 +106,7 @@ public class GUI_Alphabet : GUI_MENU
                 }
 
                 // Drawn after the button so the highlight sits on top.
-                if (Core.ACTIVE_ALPHABET_CHAR == ((j + i * count_x)))
+                if (Core.ACTIVE_ALPHABET_CHAR == number)
                 {
                     GUI.DrawTexture(button, Library.selectedIcon);
                 }

@@ -32,7 +32,7 @@ public class GUI_Cake_Color : GUI_MENU
     {
         // Sizes go through Settings.ScaleX, unlike the fixed pixel sizes of the alphabet menu.
         size = Settings.ScaleX(115);
-        margin = (0);
+        margin = 0;
         top_margin = Settings.ScaleX(30);
 
         int count_x = 5;
@@ -81,18 +81,18 @@ public class GUI_Cake_Color : GUI_MENU
                         Advertisement.showAdAfterClick();
                         SoundClass.INSTANCE.playDrop();
                         // Pressing the color already chosen reloads nothing and sends no event.
-                        if (Core.CAKE_COLOR != ((j + i * count_x)))
+                        if (Core.CAKE_COLOR != number)
                         {
-                            Core.CAKE_COLOR = (j + i * count_x);
+                            Core.CAKE_COLOR = number;
                             ColorScreen.selectCakeTexture(Core.CAKE_COLOR);
 
                             // The analytics value is 1-based, so cell 0 is reported as 1.
-                            Plugin.SendEventWithCategory("Edit", "Plate Color", "Set Plate Color: " + (j + i * count_x + 1));
+                            Plugin.SendEventWithCategory("Edit", "Plate Color", "Set Plate Color: " + (number + 1));
                         }
                     }
                 }
 
-                if (Core.CAKE_COLOR == ((j + i * count_x)))
+                if (Core.CAKE_COLOR == number)
                 {
                     GUI.DrawTexture(button, Library.selectedIcon);
                 }

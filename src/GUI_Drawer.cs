@@ -116,7 +116,7 @@ public class GUI_Drawer : MonoBehaviour
         }
         args.Add("onupdate", "rectUpdate");
         args.Add("onupdatetarget", gameObject);
-        args.Add("EaseType", ("easeOutQuad"));
+        args.Add("EaseType", "easeOutQuad");
         iTween.ValueTo(gameObject, args);
     }
 

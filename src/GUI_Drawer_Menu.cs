@@ -211,7 +211,7 @@ public class GUI_Drawer_Menu : MonoBehaviour
         args.Add("oncompletetarget", gameObject);
         args.Add("onupdate", "positionUpdate");
         args.Add("onupdatetarget", gameObject);
-        args.Add("EaseType", ("easeInOutCubic"));
+        args.Add("EaseType", "easeInOutCubic");
         iTween.ValueTo(gameObject, args);
         isMove = true;
     }
@@ -224,8 +224,6 @@ public class GUI_Drawer_Menu : MonoBehaviour
     {
         // While a tween runs the release is ignored, and moveToPosComplete clears mouseDown.
         if (isMove) { return; }
-
-        var fMenu = menuItems[previewPosition] as GUI_MENU;
 
         if (speed < 20)
         {
@@ -280,7 +278,7 @@ public class GUI_Drawer_Menu : MonoBehaviour
         args.Add("oncompletetarget", gameObject);
         args.Add("onupdate", "positionUpdate");
         args.Add("onupdatetarget", gameObject);
-        args.Add("EaseType", ("easeOutQuad"));
+        args.Add("EaseType", "easeOutQuad");
         iTween.ValueTo(gameObject, args);
         isMove = true;
     }

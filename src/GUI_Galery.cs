@@ -236,11 +236,10 @@ public class GUI_Galery : MonoBehaviour {
 		if(Application.platform == RuntimePlatform.IPhonePlayer){
 			
 			var tex = GetFiles.getScreenShoot();
-			var bytes_ = tex.EncodeToPNG();		
-			LSNativeCall.ShowUIActivityVC("Look how cool donut I've made! Get FREE Donut Maker 3D and make donuts now! http://share.example/app", bytes_, (uint)bytes_.Length, 0);
+			var bytes = tex.EncodeToPNG();		
+			LSNativeCall.ShowUIActivityVC("Look how cool donut I've made! Get FREE Donut Maker 3D and make donuts now! http://share.example/app", bytes, (uint)bytes.Length, 0);
 			// Destroys the texture read back for sharing, so it does not stay in memory.
 			Destroy(tex);
-			tex=null;
 		} else if(shareType == 1) {
 			// On Android a share type of 1 saves to the photo gallery; anything else opens the
 			// share sheet.

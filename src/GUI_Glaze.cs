@@ -37,8 +37,6 @@ public class GUI_Glaze : GUI_MENU
 	private void drawButtons(){
 		int numX  = 4;
 		int numY = 2;		
-		float _sizeX = sizeX;
-		float _sizeY = sizeY;
 		
 		float xPos = getRect().x + (Screen.width - Settings.ScaleX(IconsLibrary.glazeTireTexture2d.width)) / 2;
 		float yPos = getRect().y + top_margin + (GUI_Drawer.ty - top_margin - Settings.ScaleX(IconsLibrary.glazeTireTexture2d.height))/2f;
@@ -60,7 +58,7 @@ public class GUI_Glaze : GUI_MENU
 				// Stars_Settings.GLAZE_COLOR.
 				id = j + i*numX;		
 				
-				glazeRect = new Rect(xPos+_sizeX*j - marginX, yPos+_sizeY*i - marginY, (float)_sizeX, (float)_sizeY);
+				glazeRect = new Rect(xPos+sizeX*j - marginX, yPos+sizeY*i - marginY, sizeX, sizeY);
 				
 				// A value above zero marks the colour as locked; tapping it tries an unlock
 				// instead of selecting it.

@@ -99,16 +99,16 @@ public class GUI_Models3D : GUI_MENU
     						
     						// Clicking the active model again does nothing, so the model is not
     						// rebuilt needlessly.
-    						if (Core.ACTIVE_MODEL3D_1 != j+i*countX)
+    						if (Core.ACTIVE_MODEL3D_1 != model_type)
                             {
-    							Core.ACTIVE_MODEL3D_1 = j+i*countX;
+    							Core.ACTIVE_MODEL3D_1 = model_type;
     							Models3D.show_model(Core.ACTIVE_MODEL3D_1, Core.ACTIVE_MODEL3D_2);
                             }
 						}
 					}
 				}
 				
-				if (Core.ACTIVE_MODEL3D_1 == j+i*countX)
+				if (Core.ACTIVE_MODEL3D_1 == model_type)
                 {
 					GUI.DrawTexture(rect, Library.selectedIcon);
 				}

@@ -99,16 +99,16 @@ public class GUI_Models3D_2 : GUI_MENU
     						
     						// Only a change of selection rebuilds the model, which is shown
     						// together with the first set's choice.
-    						if (Core.ACTIVE_MODEL3D_2 != j+i*countX)
+    						if (Core.ACTIVE_MODEL3D_2 != model_type)
                             {
-    							Core.ACTIVE_MODEL3D_2 = j+i*countX;
+    							Core.ACTIVE_MODEL3D_2 = model_type;
     							Models3D.show_model(Core.ACTIVE_MODEL3D_1, Core.ACTIVE_MODEL3D_2);
                             }
 						}
 					}
 				}
 
-				if (Core.ACTIVE_MODEL3D_2 == j+i*countX)
+				if (Core.ACTIVE_MODEL3D_2 == model_type)
                 {
 					GUI.DrawTexture(rect, Library.selectedIcon);
 				}

@@ -100,19 +100,19 @@ public class GUI_Plate_Color : GUI_MENU
 						Advertisement.showAdAfterClick();
 						SoundClass.INSTANCE.playDrop();
 						
-						if (Core.PLATE_COLOR != j+i*countX)
+						if (Core.PLATE_COLOR != plate_type)
                         {
-							Core.PLATE_COLOR = j+i*countX;
+							Core.PLATE_COLOR = plate_type;
 							
 							// The texture call takes a 1-based number, so cell 7 shows texture 8;
 							// the analytics label uses the same number.
-							Plate_Core.showPlateTexture( j+i*countX+1, Core.PLATE_TYPE_COLOR );
-                            Plugin.SendEventWithCategory("Edit", "Plate Color", "Set Plate Color: "+(j+i*countX+1) );
+							Plate_Core.showPlateTexture( plate_type+1, Core.PLATE_TYPE_COLOR );
+                            Plugin.SendEventWithCategory("Edit", "Plate Color", "Set Plate Color: "+(plate_type+1) );
 						}
 					}
 				}
 				
-				if (Core.PLATE_COLOR == j+i*countX)
+				if (Core.PLATE_COLOR == plate_type)
                 {
 					GUI.DrawTexture(rect,  Library.selectedIcon);
 				}

@@ -7,9 +7,6 @@ public class GUI_Sample_1 : GUI_MENU {
 	private float marginY = 36;
 	private float top_margin = 30;
     
-    public GUI_Sample_1(){
-    }
-
 	void Start () {
 	
 	}

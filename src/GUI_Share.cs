@@ -13,9 +13,6 @@ public class GUI_Share : GUI_MENU {
 	
 	public static GUI_Share INSTANCE;
 
-	public GUI_Share(){
-	}
-	
 	public static bool menuIconVisible = true;
 	static bool save3dAvalible = true;
 
@@ -42,9 +39,7 @@ public class GUI_Share : GUI_MENU {
 		// The save button is active only while the creation is changed or edited. save3d clears
 		// both flags, so the inactive texture shows until the next edit.
 		if( Core.CHANGED || Core.EDITED ){
-			float marginRate=120f;
-
-            marginRate = 60f;
+			float marginRate = 60f;
 
             GUI.DrawTexture(new Rect(boxRectangle.x + Screen.width / 2 - Settings.ScaleX(100) / 2, offsetY + Settings.ScaleX(marginRate), Settings.ScaleX(100), Settings.ScaleX(100)), Library.gallery3DButtonTexture);
 				
@@ -64,9 +59,7 @@ public class GUI_Share : GUI_MENU {
 			}
 			
 		}else{
-			float marginRate=120f;
-
-            marginRate = 60f;
+			float marginRate = 60f;
 
             // The inactive texture is optional; when it is null nothing is drawn.
             if (Library.gallery3DinactiveButtonTexture) {

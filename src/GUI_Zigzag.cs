@@ -9,9 +9,6 @@ public class GUI_Zigzag : GUI_MENU {
 	private float top_margin = 20f;
 	
 	
-	public GUI_Zigzag(){
-	}
-	
 	void Start () {
 	}
 	
@@ -40,9 +37,6 @@ public class GUI_Zigzag : GUI_MENU {
 		int buttonsOnRow = 4;
 		int rows = 2;
 
-		float sizeX = this.sizeX;
-		float sizeY = this.sizeY;
-		
 		// Centres the zigzag texture horizontally, and vertically within GUI_Drawer.ty below
 		// top_margin.
 		float offsetX = getRect().x + (Screen.width - Settings.ScaleX(IconsLibrary.zigzagTexture2d.width))/2;

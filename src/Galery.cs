@@ -265,7 +265,7 @@ public class Galery : MonoBehaviour
 		}
 		else
 		{
-			GUI_Galery.ACTIVE = false;;
+			GUI_Galery.ACTIVE = false;
 		}
 		
 	}

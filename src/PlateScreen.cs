@@ -92,13 +92,13 @@ public class PlateScreen : MonoBehaviour {
 		// available.
 		switch(selectedTexture){
 		case 1:
-			plateObject.renderer.material.mainTexture=(Texture) textureType1;
+			plateObject.renderer.material.mainTexture=textureType1;
 		break;
 		case 2:
-			plateObject.renderer.material.mainTexture=(Texture) textureType2;
+			plateObject.renderer.material.mainTexture=textureType2;
 		break;
 		case 3:
-			plateObject.renderer.material.mainTexture=(Texture) textureType3;
+			plateObject.renderer.material.mainTexture=textureType3;
 		break;
 		}
 		Hashtable args = iTween.Hash();
