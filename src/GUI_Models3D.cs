@@ -41,26 +41,26 @@ public class GUI_Models3D : GUI_MENU
 		int countX = 4;
 		int countY = 2;
 		
-		float q = Settings.ScaleX(150.0f);
-		float w = Settings.ScaleX(140.0f);
+		float sizeX = Settings.ScaleX(150.0f);
+		float sizeY = Settings.ScaleX(140.0f);
 		
 		Rect r = getRect();
 		
-		float sx = r.x;
-        float sy = r.y + Settings.ScaleX(120);
+		float offsetX = r.x;
+        float offsetY = r.y + Settings.ScaleX(120);
 		
 		// Nothing is drawn while the menu has slid more than one screen width off either side.
-		if (sx > Screen.width || sx < -Screen.width) return;
+		if (offsetX > Screen.width || offsetX < -Screen.width) return;
 		// Content height is two rows of cell height plus margin, so scrolling stops after the
 		// second row of models.
-		scrollViewVector = GUI.BeginScrollView (new Rect(r.x, r.y + top_margin, Screen.width, Settings.ScaleX(310)), scrollViewVector, new Rect(0, 0, Screen.width-100, (w+margin)*countY ));
+		scrollViewVector = GUI.BeginScrollView (new Rect(r.x, r.y + top_margin, Screen.width, Settings.ScaleX(310)), scrollViewVector, new Rect(0, 0, Screen.width-100, (sizeY+margin)*countY ));
 		
-		sx = Settings.ScaleX( 64 );
-		sy = 0;
+		offsetX = Settings.ScaleX( 64 );
+		offsetY = 0;
 		
 		// The grid artwork sits under the buttons; the buttons have empty labels and only add the
 		// lock or selection overlay on top.
-		GUI.DrawTexture(new Rect(sx, 0, Settings.ScaleX(640), Settings.ScaleX(315)), IconsLibrary.model3D_1_Texture2d );
+		GUI.DrawTexture(new Rect(offsetX, 0, Settings.ScaleX(640), Settings.ScaleX(315)), IconsLibrary.model3D_1_Texture2d );
 		
 		for (int i=0; i<countY; i++)
         {
@@ -70,7 +70,7 @@ public class GUI_Models3D : GUI_MENU
 				// MODEL3D_COLOR entries.
 				int model_type = j+i*countX;
 				
-				Rect rect = new Rect(sx + (q+margin)*j, margin+sy+(w+margin)*i,q,w);
+				Rect rect = new Rect(offsetX + (sizeX+margin)*j, margin+offsetY+(sizeY+margin)*i,sizeX,sizeY);
 				
 				// A value above zero marks the model as locked, so a click asks Stars_Settings to
 				// unlock it instead of selecting it.

@@ -43,30 +43,30 @@ public class GUI_Models3D_2 : GUI_MENU
 		int countX = 4;
 		int countY = 5;
 		
-		float q = Settings.ScaleX(150.0f);
-		float w = Settings.ScaleX(140.0f);
+		float sizeX = Settings.ScaleX(150.0f);
+		float sizeY = Settings.ScaleX(140.0f);
 		
 		Rect r = getRect();
 		
-		float sx = r.x;
-        float sy = r.y + Settings.ScaleX(120);
+		float offsetX = r.x;
+        float offsetY = r.y + Settings.ScaleX(120);
 		
-		if (sx > Screen.width || sx < -Screen.width) return;
+		if (offsetX > Screen.width || offsetX < -Screen.width) return;
 
 		// Content height covers five rows plus the top margin and an extra scaled 30, so the last
 		// row can scroll fully into view.
-		scrollViewVector = GUI.BeginScrollView (new Rect(r.x, r.y + top_margin, Screen.width, Settings.ScaleX(320)), scrollViewVector, new Rect(0, 0, Screen.width-100, (w+margin)*countY + top_margin + Settings.ScaleX(30) ));
+		scrollViewVector = GUI.BeginScrollView (new Rect(r.x, r.y + top_margin, Screen.width, Settings.ScaleX(320)), scrollViewVector, new Rect(0, 0, Screen.width-100, (sizeY+margin)*countY + top_margin + Settings.ScaleX(30) ));
 		
-		sx = Settings.ScaleX( 64 );
-		sy = 0;
+		offsetX = Settings.ScaleX( 64 );
+		offsetY = 0;
 		
-		GUI.DrawTexture(new Rect(sx, 0, Settings.ScaleX(640), Settings.ScaleX(756)), IconsLibrary.model3D_2_Texture2d );
+		GUI.DrawTexture(new Rect(offsetX, 0, Settings.ScaleX(640), Settings.ScaleX(756)), IconsLibrary.model3D_2_Texture2d );
 		
 		for (int i=0; i<countY; i++)
         {
 			for (int j=0; j<countX; j++)
             {
-				Rect rect = new Rect(sx + (q+margin)*j, margin+sy+(w+margin)*i,q,w);
+				Rect rect = new Rect(offsetX + (sizeX+margin)*j, margin+offsetY+(sizeY+margin)*i,sizeX,sizeY);
 				
 				// Indexes run row by row from 0 to 19, matching MODEL3D_2_COLOR entries.
 				int model_type = j+i*countX;

@@ -48,35 +48,35 @@ public class GUI_Plate_Color : GUI_MENU
 		int countX = 5;
 		int countY = 4;
 		
-		float q = Settings.ScaleX(125);
-		float w = Settings.ScaleX(121);
+		float sizeX = Settings.ScaleX(125);
+		float sizeY = Settings.ScaleX(121);
 		
 		Rect r = getRect();
 		
-		float sx = r.x;
-        float sy = r.y + Settings.ScaleX(120);
+		float offsetX = r.x;
+        float offsetY = r.y + Settings.ScaleX(120);
 		
-		if (sx > Screen.width || sx < -Screen.width) return;
+		if (offsetX > Screen.width || offsetX < -Screen.width) return;
 		// Content height is four rows of cell height plus the top margin.
-		scrollViewVector = GUI.BeginScrollView (new Rect(r.x, r.y + top_margin, Screen.width, Settings.ScaleX(320)), scrollViewVector, new Rect(0, 0, Screen.width-100, (w+margin)*countY + top_margin ));
+		scrollViewVector = GUI.BeginScrollView (new Rect(r.x, r.y + top_margin, Screen.width, Settings.ScaleX(320)), scrollViewVector, new Rect(0, 0, Screen.width-100, (sizeY+margin)*countY + top_margin ));
 		
-		sx = Settings.ScaleX( 64 );
-		sy = 0;
+		offsetX = Settings.ScaleX( 64 );
+		offsetY = 0;
         
-		GUI.DrawTexture(new Rect(sx, 0, Settings.ScaleX( 640 ), Settings.ScaleX( 500 )), IconsLibrary.plateTexture2d );
+		GUI.DrawTexture(new Rect(offsetX, 0, Settings.ScaleX( 640 ), Settings.ScaleX( 500 )), IconsLibrary.plateTexture2d );
 
 		for (int i=0; i<countY; i++)
         {
 			for (int j=0; j<countX; j++)
             {
-				Rect rect = new Rect(sx + (q+margin)*j, margin+sy+(w+margin)*i,q,w);
+				Rect rect = new Rect(offsetX + (sizeX+margin)*j, margin+offsetY+(sizeY+margin)*i,sizeX,sizeY);
 				
 				// Indexes run row by row from 0 to 19, matching PLATE_COLOR entries.
-				int plate_type = j+i*countX;
+				int plate_color = j+i*countX;
 				
 				// A value above zero marks the colour as locked; clicking it unlocks instead of
 				// selecting.
-				if (Stars_Settings.PLATE_COLOR[plate_type] > 0)
+				if (Stars_Settings.PLATE_COLOR[plate_color] > 0)
                 {
 					GUI.DrawTexture(rect, Library.lockIcon);
 					
@@ -87,7 +87,7 @@ public class GUI_Plate_Color : GUI_MENU
     						Advertisement.showAdAfterClick();
     						SoundClass.INSTANCE.playDrop();
     
-    						Stars_Settings.Unlock( Stars_Settings.PLATE_COLOR, plate_type, "PLATE_COLOR" );
+    						Stars_Settings.Unlock( Stars_Settings.PLATE_COLOR, plate_color, "PLATE_COLOR" );
                         }
 					}
 				}
@@ -100,19 +100,19 @@ public class GUI_Plate_Color : GUI_MENU
 						Advertisement.showAdAfterClick();
 						SoundClass.INSTANCE.playDrop();
 						
-						if (Core.PLATE_COLOR != plate_type)
+						if (Core.PLATE_COLOR != plate_color)
                         {
-							Core.PLATE_COLOR = plate_type;
+							Core.PLATE_COLOR = plate_color;
 							
 							// The texture call takes a 1-based number, so cell 7 shows texture 8;
 							// the analytics label uses the same number.
-							Plate_Core.showPlateTexture( plate_type+1, Core.PLATE_TYPE_COLOR );
-                            Plugin.SendEventWithCategory("Edit", "Plate Color", "Set Plate Color: "+(plate_type+1) );
+							Plate_Core.showPlateTexture( plate_color+1, Core.PLATE_TYPE_COLOR );
+                            Plugin.SendEventWithCategory("Edit", "Plate Color", "Set Plate Color: "+(plate_color+1) );
 						}
 					}
 				}
 				
-				if (Core.PLATE_COLOR == plate_type)
+				if (Core.PLATE_COLOR == plate_color)
                 {
 					GUI.DrawTexture(rect,  Library.selectedIcon);
 				}

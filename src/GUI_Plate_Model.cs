@@ -47,24 +47,21 @@ public class GUI_Plate_Model : GUI_MENU
 
 		drawBackground();
 		
-		float _sx = sizeX;
-		float _sy = sizeY;
-		
 		// Centres the scaled plate type artwork horizontally on the screen.
-		float sx = getRect().x + (Screen.width-Settings.ScaleX( IconsLibrary.plateTypeTexture2d.width ))/2;
+		float offsetX = getRect().x + (Screen.width-Settings.ScaleX( IconsLibrary.plateTypeTexture2d.width ))/2;
 		// Centres the artwork vertically in the drawer height left below the top margin.
-		float sy = getRect().y + top_margin + (GUI_Drawer.ty - top_margin - Settings.ScaleX( IconsLibrary.plateTypeTexture2d.height ))/2;
+		float offsetY = getRect().y + top_margin + (GUI_Drawer.ty - top_margin - Settings.ScaleX( IconsLibrary.plateTypeTexture2d.height ))/2;
 		
 		// Nothing more is drawn while the panel is more than one screen width off either side.
 		if (getRect().x > Screen.width || getRect().x < -Screen.width) return;
 
-		Rect rect = new Rect(sx, sy, Settings.ScaleX( IconsLibrary.plateTypeTexture2d.width ),  Settings.ScaleX( IconsLibrary.plateTypeTexture2d.height ));
+		Rect rect = new Rect(offsetX, offsetY, Settings.ScaleX( IconsLibrary.plateTypeTexture2d.width ),  Settings.ScaleX( IconsLibrary.plateTypeTexture2d.height ));
 		GUI.DrawTexture(rect, IconsLibrary.plateTypeTexture2d );
 
 		int index=0;
 		
         // Spinned
-		rect = new Rect(sx + _sx*index-marginX, sy+_sy*0-marginY + buttonsMarginY, _sx,_sy);
+		rect = new Rect(offsetX + sizeX*index-marginX, offsetY+sizeY*0-marginY + buttonsMarginY, sizeX,sizeY);
 		// The spinned model has no lock check and is always selectable.
 		if (Core.ACTIVE_PLATE_MODEL_TYPE == Core.PLATE_SPINNED_TYPE)
         {
@@ -88,7 +85,7 @@ public class GUI_Plate_Model : GUI_MENU
         if ( Lock.plate == 102 )
         {
     		// Simple
-    		rect = new Rect(sx + _sx*1-marginX, sy+_sy*0-marginY + buttonsMarginY, _sx,_sy);
+    		rect = new Rect(offsetX + sizeX*1-marginX, offsetY+sizeY*0-marginY + buttonsMarginY, sizeX,sizeY);
     		// The selection mark is drawn before the lock icon, so a locked item shows the lock on
     		// top.
     		if (Core.ACTIVE_PLATE_MODEL_TYPE == Core.PLATE_SIMPLE_TYPE)
@@ -130,7 +127,7 @@ public class GUI_Plate_Model : GUI_MENU
     		
     		
     		// Octagon
-    		rect = new Rect(sx + _sx*2-marginX, sy+_sy*0-marginY + buttonsMarginY, _sx,_sy);
+    		rect = new Rect(offsetX + sizeX*2-marginX, offsetY+sizeY*0-marginY + buttonsMarginY, sizeX,sizeY);
     		if (Core.ACTIVE_PLATE_MODEL_TYPE == Core.PLATE_OCTAGON_TYPE)
             {
     			GUI.DrawTexture(rect, Library.selectedIcon);
@@ -170,7 +167,7 @@ public class GUI_Plate_Model : GUI_MENU
     		
     		
     		// Flower
-    		rect = new Rect(sx + _sx*3-marginX, sy+_sy*0-marginY + buttonsMarginY, _sx,_sy);
+    		rect = new Rect(offsetX + sizeX*3-marginX, offsetY+sizeY*0-marginY + buttonsMarginY, sizeX,sizeY);
     		if (Core.ACTIVE_PLATE_MODEL_TYPE == Core.PLATE_FLOWER_TYPE)
             {
     			GUI.DrawTexture(rect,  Library.selectedIcon);
@@ -212,7 +209,7 @@ public class GUI_Plate_Model : GUI_MENU
         {
             // Disable icons for plate 101
     		// Simple
-    		rect = new Rect(sx + _sx*1-marginX, sy+_sy*0-marginY + buttonsMarginY, _sx,_sy);
+    		rect = new Rect(offsetX + sizeX*1-marginX, offsetY+sizeY*0-marginY + buttonsMarginY, sizeX,sizeY);
     		// When Lock.plate is not 102 these buttons only play the ad and sound and never change
     		// the plate.
     		if (GUI.Button( rect, "" ) && !Core.BLOCK )
@@ -222,7 +219,7 @@ public class GUI_Plate_Model : GUI_MENU
 			}
 			
     		// Octagon
-    		rect = new Rect(sx + _sx*2-marginX, sy+_sy*0-marginY + buttonsMarginY, _sx,_sy);
+    		rect = new Rect(offsetX + sizeX*2-marginX, offsetY+sizeY*0-marginY + buttonsMarginY, sizeX,sizeY);
     		if (GUI.Button( rect, "" ) && !Core.BLOCK )
             {
                 Advertisement.showAdAfterClick();
@@ -230,7 +227,7 @@ public class GUI_Plate_Model : GUI_MENU
 			}
 			
     		// Flower
-    		rect = new Rect(sx + _sx*3-marginX, sy+_sy*0-marginY + buttonsMarginY, _sx,_sy);
+    		rect = new Rect(offsetX + sizeX*3-marginX, offsetY+sizeY*0-marginY + buttonsMarginY, sizeX,sizeY);
     		if (GUI.Button( rect, "" ) && !Core.BLOCK )
             {
                 Advertisement.showAdAfterClick();

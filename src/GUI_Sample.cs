@@ -41,29 +41,29 @@ public class GUI_Sample : GUI_MENU
 		int countX = 6;
 		int countY = 7;
 		
-		float q = Settings.ScaleX(90);
-		float w = Settings.ScaleX(84);
+		float sizeX = Settings.ScaleX(90);
+		float sizeY = Settings.ScaleX(84);
 		
 		Rect r = getRect();
 		
-		float sx = r.x;
-        float sy = r.y + Settings.ScaleX(120);
+		float offsetX = r.x;
+        float offsetY = r.y + Settings.ScaleX(120);
 		
-		if (sx > Screen.width || sx < -Screen.width) return;
+		if (offsetX > Screen.width || offsetX < -Screen.width) return;
 		// Rows are spaced by cell height plus marginY, across seven rows plus the top margin.
-		scrollViewVector = GUI.BeginScrollView (new Rect(r.x, r.y + top_margin, Screen.width, Settings.ScaleX(310)), scrollViewVector, new Rect(0, 0, Screen.width-100, (w+marginY)*countY + top_margin ));
+		scrollViewVector = GUI.BeginScrollView (new Rect(r.x, r.y + top_margin, Screen.width, Settings.ScaleX(310)), scrollViewVector, new Rect(0, 0, Screen.width-100, (sizeY+marginY)*countY + top_margin ));
 		
 		GUI.DrawTexture(new Rect(Settings.ScaleX( 64 ), 0, Settings.ScaleX( 640 ), Settings.ScaleX( 860 )), IconsLibrary.sampleTexture2d );
 
 		// Cells start at a scaled 90, 28 to line up with the sample artwork drawn at 64.
-		sx = Settings.ScaleX( 90 );
-		sy = Settings.ScaleX( 28 );
+		offsetX = Settings.ScaleX( 90 );
+		offsetY = Settings.ScaleX( 28 );
 		
 		for (int i=0; i<countY; i++)
         {
 			for (int j=0; j<countX; j++)
             {
-				Rect rect = new Rect(sx + (q+margin)*j, sy+(w+marginY)*i,q,w);
+				Rect rect = new Rect(offsetX + (sizeX+margin)*j, offsetY+(sizeY+marginY)*i,sizeX,sizeY);
 				
 				// Indexes run row by row from 0 to 41, matching SAMPLE entries and BrushLibrary
 				// samples.

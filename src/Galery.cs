@@ -78,20 +78,20 @@ public class Galery : MonoBehaviour
 		rootPosition = new Vector3(rootModel.transform.position.x, rootModel.transform.position.y, rootModel.transform.position.z);
 		
 		// Move model to position
-		Hashtable ht0 = iTween.Hash();
+		Hashtable args = iTween.Hash();
 		// The entry slide goes twice as far as a browse slide and takes three times as long, for
 		// example 6 units left over 3 × CHANGE_SPEED when changeTargetX is 2.
-		ht0.Add("x", rootPosition.x - Core.changeTargetX*1.5f*2f);
-		ht0.Add("y", rootPosition.y);
-		ht0.Add("z", rootPosition.z);
-		ht0.Add("time", Core.CHANGE_SPEED*3f);
-		ht0.Add("delay", Core.CHANGE_DELAY);
+		args.Add("x", rootPosition.x - Core.changeTargetX*1.5f*2f);
+		args.Add("y", rootPosition.y);
+		args.Add("z", rootPosition.z);
+		args.Add("time", Core.CHANGE_SPEED*3f);
+		args.Add("delay", Core.CHANGE_DELAY);
 		// iTween calls this method by name on oncompletetarget, so renaming any callback in this
 		// class also needs the matching string changed.
-		ht0.Add("oncomplete", "galleryShowScreen");
-       	ht0.Add("oncompletetarget", gameObject);
-		ht0.Add("EaseType","easeInQuad");
-		iTween.MoveTo(donutObject.gameObject, ht0);
+		args.Add("oncomplete", "galleryShowScreen");
+       	args.Add("oncompletetarget", gameObject);
+		args.Add("EaseType","easeInQuad");
+		iTween.MoveTo(donutObject.gameObject, args);
 		
 		
 	}
@@ -129,19 +129,19 @@ public class Galery : MonoBehaviour
 		}
 		
 		// Move model to position
-		Hashtable ht0 = iTween.Hash();
-		ht0.Clear();
+		Hashtable args = iTween.Hash();
+		args.Clear();
 		// The donut slides back from its off-screen position to the root position stored in
 		// initScreen.
-		ht0.Add("x", rootPosition.x);
-		ht0.Add("y", rootPosition.y);
-		ht0.Add("z", rootPosition.z);
-		ht0.Add("time", Core.CHANGE_SPEED*2f);
-		ht0.Add("delay", Core.CHANGE_DELAY);
-		ht0.Add("oncomplete", "showGalleryScreenComplete");
-       	ht0.Add("oncompletetarget", gameObject);
-		ht0.Add("EaseType","easeOutQuad");
-		iTween.MoveTo(donutObject.gameObject, ht0);
+		args.Add("x", rootPosition.x);
+		args.Add("y", rootPosition.y);
+		args.Add("z", rootPosition.z);
+		args.Add("time", Core.CHANGE_SPEED*2f);
+		args.Add("delay", Core.CHANGE_DELAY);
+		args.Add("oncomplete", "showGalleryScreenComplete");
+       	args.Add("oncompletetarget", gameObject);
+		args.Add("EaseType","easeOutQuad");
+		iTween.MoveTo(donutObject.gameObject, args);
 		
 	}
 	
@@ -167,19 +167,19 @@ public class Galery : MonoBehaviour
 			rootPosition = new Vector3(rootModel.transform.position.x, rootModel.transform.position.y, rootModel.transform.position.z);
 			
 			// Move model to position
-			Hashtable ht0 = iTween.Hash();
+			Hashtable args = iTween.Hash();
 			// A worked example with rootPosition.x 0 and changeTargetX 4: the model slides left to
 			// -6, updateGalleryTexture moves it instantly to +6, and it then slides back to 0. The
 			// design seems to leave on the left and come in from the right.
-			ht0.Add("x", rootPosition.x - Core.changeTargetX*1.5f);
-			ht0.Add("y", rootPosition.y);
-			ht0.Add("z", rootPosition.z);
-			ht0.Add("time", Core.CHANGE_SPEED);
-			ht0.Add("delay", Core.CHANGE_DELAY);
-			ht0.Add("oncomplete", "updateGalleryTexture");
-	       	ht0.Add("oncompletetarget", gameObject);
-			ht0.Add("EaseType","easeInQuad");
-			iTween.MoveTo(rootModel.gameObject, ht0);
+			args.Add("x", rootPosition.x - Core.changeTargetX*1.5f);
+			args.Add("y", rootPosition.y);
+			args.Add("z", rootPosition.z);
+			args.Add("time", Core.CHANGE_SPEED);
+			args.Add("delay", Core.CHANGE_DELAY);
+			args.Add("oncomplete", "updateGalleryTexture");
+	       	args.Add("oncompletetarget", gameObject);
+			args.Add("EaseType","easeInQuad");
+			iTween.MoveTo(rootModel.gameObject, args);
 		}
 		else
 		{
@@ -213,16 +213,16 @@ public class Galery : MonoBehaviour
 		}
 		
 		// Move model to position
-		Hashtable ht0 = iTween.Hash();
-		ht0.Add("x", rootPosition.x);
-		ht0.Add("y", rootPosition.y);
-		ht0.Add("z", rootPosition.z);
-		ht0.Add("time", Core.CHANGE_SPEED);
-		ht0.Add("delay", Core.CHANGE_DELAY);
-		ht0.Add("oncomplete", "updateGalleryTextureComplete");
-       	ht0.Add("oncompletetarget", gameObject);
-		ht0.Add("EaseType","easeInQuad");
-		iTween.MoveTo(rootModel.gameObject, ht0);
+		Hashtable args = iTween.Hash();
+		args.Add("x", rootPosition.x);
+		args.Add("y", rootPosition.y);
+		args.Add("z", rootPosition.z);
+		args.Add("time", Core.CHANGE_SPEED);
+		args.Add("delay", Core.CHANGE_DELAY);
+		args.Add("oncomplete", "updateGalleryTextureComplete");
+       	args.Add("oncompletetarget", gameObject);
+		args.Add("EaseType","easeInQuad");
+		iTween.MoveTo(rootModel.gameObject, args);
 	}
 	
 	/// <summary>
@@ -252,16 +252,16 @@ public class Galery : MonoBehaviour
 			rootPosition = new Vector3(rootModel.transform.position.x, rootModel.transform.position.y, rootModel.transform.position.z);
 			
 			// Move model to position
-			Hashtable ht0 = iTween.Hash();
-			ht0.Add("x", rootPosition.x + Core.changeTargetX*1.5f);
-			ht0.Add("y", rootPosition.y);
-			ht0.Add("z", rootPosition.z);
-			ht0.Add("time", Core.CHANGE_SPEED);
-			ht0.Add("delay", Core.CHANGE_DELAY);
-			ht0.Add("oncomplete", "updateGalleryTexture2");
-	       	ht0.Add("oncompletetarget", gameObject);
-			ht0.Add("EaseType","easeInQuad");
-			iTween.MoveTo(rootModel.gameObject, ht0);
+			Hashtable args = iTween.Hash();
+			args.Add("x", rootPosition.x + Core.changeTargetX*1.5f);
+			args.Add("y", rootPosition.y);
+			args.Add("z", rootPosition.z);
+			args.Add("time", Core.CHANGE_SPEED);
+			args.Add("delay", Core.CHANGE_DELAY);
+			args.Add("oncomplete", "updateGalleryTexture2");
+	       	args.Add("oncompletetarget", gameObject);
+			args.Add("EaseType","easeInQuad");
+			iTween.MoveTo(rootModel.gameObject, args);
 		}
 		else
 		{
@@ -293,16 +293,16 @@ public class Galery : MonoBehaviour
 		}
 		
 		// Move model to position
-		Hashtable ht0 = iTween.Hash();
-		ht0.Add("x", rootPosition.x);
-		ht0.Add("y", rootPosition.y);
-		ht0.Add("z", rootPosition.z);
-		ht0.Add("time", Core.CHANGE_SPEED);
-		ht0.Add("delay", Core.CHANGE_DELAY);
-		ht0.Add("oncomplete", "updateGalleryTextureComplete");
-       	ht0.Add("oncompletetarget", gameObject);
-		ht0.Add("EaseType","easeInQuad");
-		iTween.MoveTo(rootModel.gameObject, ht0);
+		Hashtable args = iTween.Hash();
+		args.Add("x", rootPosition.x);
+		args.Add("y", rootPosition.y);
+		args.Add("z", rootPosition.z);
+		args.Add("time", Core.CHANGE_SPEED);
+		args.Add("delay", Core.CHANGE_DELAY);
+		args.Add("oncomplete", "updateGalleryTextureComplete");
+       	args.Add("oncompletetarget", gameObject);
+		args.Add("EaseType","easeInQuad");
+		iTween.MoveTo(rootModel.gameObject, args);
 	}
 
 	public static void goToStartMenu()
@@ -345,18 +345,18 @@ public class Galery : MonoBehaviour
 				rootPosition = new Vector3(rootModel.transform.position.x, rootModel.transform.position.y, rootModel.transform.position.z);
 				
 				// Move model to position
-				Hashtable ht0 = iTween.Hash();
+				Hashtable args = iTween.Hash();
 				// Deleting slides donutObject rather than rootModel. removeStep2 later returns it
 				// to this stored position.
-				ht0.Add("x", rootPosition.x - Core.changeTargetX*1.5f);
-				ht0.Add("y", rootPosition.y);
-				ht0.Add("z", rootPosition.z);
-				ht0.Add("time", Core.CHANGE_SPEED);
-				ht0.Add("delay", Core.CHANGE_DELAY);
-				ht0.Add("oncomplete", "removeStep1");
-		       	ht0.Add("oncompletetarget", gameObject);
-				ht0.Add("EaseType","easeInQuad");
-				iTween.MoveTo(donutObject.gameObject, ht0);
+				args.Add("x", rootPosition.x - Core.changeTargetX*1.5f);
+				args.Add("y", rootPosition.y);
+				args.Add("z", rootPosition.z);
+				args.Add("time", Core.CHANGE_SPEED);
+				args.Add("delay", Core.CHANGE_DELAY);
+				args.Add("oncomplete", "removeStep1");
+		       	args.Add("oncompletetarget", gameObject);
+				args.Add("EaseType","easeInQuad");
+				iTween.MoveTo(donutObject.gameObject, args);
 			}
 		}
 		
@@ -409,16 +409,16 @@ public class Galery : MonoBehaviour
 	
 	void removeStep2()
 	{
-		Hashtable ht0 = iTween.Hash();
-		ht0.Add("x", rootPosition.x);
-		ht0.Add("y", rootPosition.y);
-		ht0.Add("z", rootPosition.z);
-		ht0.Add("time", Core.CHANGE_SPEED);
-		ht0.Add("delay", Core.CHANGE_DELAY);
-		ht0.Add("oncomplete", "removeStep2Complete");
-       	ht0.Add("oncompletetarget", gameObject);
-		ht0.Add("EaseType","easeOutQuad");
-		iTween.MoveTo(donutObject.gameObject, ht0);
+		Hashtable args = iTween.Hash();
+		args.Add("x", rootPosition.x);
+		args.Add("y", rootPosition.y);
+		args.Add("z", rootPosition.z);
+		args.Add("time", Core.CHANGE_SPEED);
+		args.Add("delay", Core.CHANGE_DELAY);
+		args.Add("oncomplete", "removeStep2Complete");
+       	args.Add("oncompletetarget", gameObject);
+		args.Add("EaseType","easeOutQuad");
+		iTween.MoveTo(donutObject.gameObject, args);
 	}
 	
 	public void removeStep2Complete()
