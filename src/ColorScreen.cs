@@ -167,10 +167,10 @@ public class ColorScreen : MonoBehaviour
 
 	public static void showColorPixer()
 	{
-		INSTANCE.showColorPixerS();
+		INSTANCE.showColorPixerScreen();
 	}
 
-	void showColorPixerS()
+	void showColorPixerScreen()
 	{
 		GUI_Drawer.showPosition(0, 0.5f, string.Empty, null, 0);
 
@@ -196,10 +196,10 @@ public class ColorScreen : MonoBehaviour
 
 	public static void showModelScreen()
 	{
-		INSTANCE.showModelS();
+		INSTANCE.hideColorScreen();
 	}
 
-	void showModelS()
+	void hideColorScreen()
 	{
 		GUI_Drawer.showPosition(0, 0.5f, string.Empty, null, 0);
 
@@ -211,14 +211,14 @@ public class ColorScreen : MonoBehaviour
 		hash.Add("z", 0);
 		hash.Add("time", Core.CHANGE_SPEED);
 		hash.Add("delay", Core.CHANGE_DELAY);
-		hash.Add("oncomplete", "hideColorScreenComplete2");
+		hash.Add("oncomplete", "hideColorScreenComplete");
 		hash.Add("oncompletetarget", gameObject);
 		hash.Add("EaseType", "easeInQuad");
 
 		iTween.ScaleTo(donutObject.gameObject, hash);
 	}
 
-	void hideColorScreenComplete2()
+	void hideColorScreenComplete()
 	{
 		visible = false;
 
@@ -238,11 +238,11 @@ public class ColorScreen : MonoBehaviour
 
 	void backToStart()
 	{
-		// GUI_Drawer is given the handler by name, so goToStart2 must keep that name.
-		GUI_Drawer.showPosition(0, 0.5f, "goToStart2", gameObject, 0);
+		// GUI_Drawer is given the handler by name, so goToStart must keep that name.
+		GUI_Drawer.showPosition(0, 0.5f, "goToStart", gameObject, 0);
 	}
 
-	void goToStart2()
+	void goToStart()
 	{
 		GUI_ColorScreen.hide();
 		visible = false;

@@ -123,10 +123,10 @@ public class PlateScreen : MonoBehaviour {
 	/*Color Screen*/
 
 	public static void showColorScreen(){
-		INSTANCE.showColorS();
+		INSTANCE.hidePlateScreen();
 	}
 
-	void showColorS(){
+	void hidePlateScreen(){
 		GUI_Drawer.showPosition(0, 0.5f, string.Empty, null, 0.0f);
 		Hashtable args = iTween.Hash();
 		args.Add("x",0);

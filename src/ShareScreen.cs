@@ -21,10 +21,10 @@ public class ShareScreen : MonoBehaviour
 
 		public static void ShowScreen ()
 		{
-				INSTANCE.ShowShareS ();
+				INSTANCE.ShowShareScreen ();
 		}
 
-		void ShowShareS ()
+		void ShowShareScreen ()
 		{		
 				GUI_Share.show ();
 				// The string names a method on this object, so renaming ShowShareScreenComplete,
